@@ -1,5 +1,4 @@
 namespace FenviTo.Vardagen {
-    using FenviTo.DataAccess;
     using System;
     using System.Windows.Forms;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Printing;
-using FenviTo.Common.Localization;
 using Printing.DataGridViewPrint.Tools;
 using Printing.DataGridViewPrint;
 using System.Data;
