@@ -194,10 +194,10 @@ namespace FenviTo.Vardagen
             lbxDates.SelectedIndexChanged += (s, e) => ShowView();
             lbxDates.DoubleClick += (s, e) => EnterDayData(false);
 
-            SplitContainer splitSubjectsAndDates = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 250 };
+            SplitContainer splitSubjectsAndDates = new SplitContainer { Size = new System.Drawing.Size(300, 676), Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 400 };
             splitSubjectsAndDates.Panel1.Controls.Add(dgvSubjects);
             splitSubjectsAndDates.Panel2.Controls.Add(lbxDates);
-            SplitContainer splitMain = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 300 };
+            SplitContainer splitMain = new SplitContainer { Size = new System.Drawing.Size(1100, 676), Dock = DockStyle.Fill, SplitterDistance = 300 };
             splitMain.Panel1.Controls.Add(splitSubjectsAndDates);
             splitMain.Panel2.Controls.Add(ucDayDataTables);
             splitMain.Panel2.Controls.Add(ucStatistics);
