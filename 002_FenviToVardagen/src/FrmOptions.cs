@@ -52,6 +52,9 @@ namespace FenviTo.Vardagen
 
         internal Settings settings;
         private Stack<UndoSetting> undoStack;
+        // The value of each setting before its last change. Mono's PropertyGrid reports the new
+        // value as the event's OldValue, so the old one is kept here.
+        private Dictionary<string, Object> values = new Dictionary<string, Object>();
 
         private IContainer components;
         private Panel panel2;
@@ -82,12 +85,15 @@ namespace FenviTo.Vardagen
         private void thePropertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             // The indexer of ApplicationSettingsBase restores the old value by property name.
-            undoStack.Push(new UndoSetting(settings, e.ChangedItem.PropertyDescriptor.Name, e.OldValue));
+            string name = e.ChangedItem.PropertyDescriptor.Name;
+            undoStack.Push(new UndoSetting(settings, name, values.ContainsKey(name) ? values[name] : e.OldValue));
+            values[name] = settings[name];
         }
 
         private void frmSettings_Load(object sender, EventArgs e)
         {
             thePropertyGrid.SelectedObject = settings;
+            foreach (SettingsProperty property in settings.Properties) { values[property.Name] = settings[property.Name]; }
             // Discard undo actions caused by loading
             undoStack.Clear();
         }
