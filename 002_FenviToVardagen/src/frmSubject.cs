@@ -26,6 +26,9 @@ namespace FenviTo.Vardagen
 	        cbxSex.DisplayMember = "Description";
 
 			groupsTableAdapter.Fill(applicationDatabaseDataSet.Groups);
+			// Mono leaves the list unselected after the fill while the binding source stands on its
+			// first row, the group that saving takes.
+			cbxExistingGroup.SelectedIndex = groupsBindingSource.Position;
 			// Existing-group mode is offered only when a group row exists, so the binding source
 			// has a current row on save.
 			rbtnExistingGroup.Enabled = lblExistingGroup.Enabled = cbxExistingGroup.Enabled = cbxExistingGroup.Items.Count > 0;
