@@ -192,7 +192,8 @@ namespace Printing.DataGridViewPrint.Tools
         /// <summary>Draws the block wrapped to the width and returns its height.</summary>
         private float DrawBlock(Graphics graphics, PrintBlock block, float x, float y, float width)
         {
-            float height = graphics.MeasureString(block.Text, block.Font, (int)width).Height;
+            // Measured at the width DrawText lays it out in, so both wrap the same lines.
+            float height = graphics.MeasureString(block.Text, block.Font, (int)(monoPrinterPage ? width * 0.96f : width)).Height;
             using (StringFormat format = new StringFormat())
             {
                 DrawText(graphics, block.Text, block.Font, block.Color, new RectangleF(x, y, width, height), format);
