@@ -663,7 +663,7 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A dates different.
+        ///   Looks up a localized string similar to {0} dates différentes.
         /// </summary>
         internal static string MultipleDatesText {
             get {
@@ -823,7 +823,7 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Personne {0}, Groupe {1}, {2:yyyy-MM-dd}: {3}.
+        ///   Looks up a localized string similar to {0} : {1}.
         /// </summary>
         internal static string PrintTableCategory_SubjectGroupDateTitleCategory_Title {
             get {
@@ -841,7 +841,7 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Personne {0}, Groupe {1}, {2:yyyy-MM-dd}, Statistique {3}.
+        ///   Looks up a localized string similar to {0} {1}.
         /// </summary>
         internal static string PrintTableStatistics_SubjectGroupDateTitleCategory_Title {
             get {
@@ -850,7 +850,7 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Personne {0}, Groupe {1}, {2:yyyy-MM-dd}, Statistique , Ensemble des catégories {3}.
+        ///   Looks up a localized string similar to {0}, ensemble de catégories {1}.
         /// </summary>
         internal static string PrintTableStatistics_SubjectGroupDateTitleSetCategory_Title {
             get {
