@@ -57,7 +57,7 @@ namespace FenviTo.Vardagen
             DataGridViewCellStyle descriptionStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle pathStyle = new DataGridViewCellStyle();
             this.panel2 = new Panel();
-            this.dgwTimeCodes = new DataGridView();
+            this.dgwTimeCodes = new RowValidatingDataGridView();
             this.clmTime = new DataGridViewTextBoxColumn();
             this.clmCode = new DataGridViewTextBoxColumn();
             this.clmDuration = new DataGridViewTextBoxColumn();

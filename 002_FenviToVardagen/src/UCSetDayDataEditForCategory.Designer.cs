@@ -36,7 +36,7 @@ namespace FenviTo.Vardagen
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.dgwTimeCodes = new System.Windows.Forms.DataGridView();
+            this.dgwTimeCodes = new RowValidatingDataGridView();
             this.clmTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmCodes = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmDuration = new System.Windows.Forms.DataGridViewTextBoxColumn();
