@@ -16,6 +16,28 @@ namespace FenviTo.Vardagen
         {
             this.InitializeComponent();
 
+            // Mono's combo box cells show the stored ID and try to store the chosen text; these look both up.
+            foreach (DataGridViewComboBoxColumn column in new[] { this.colCategory, this.colParent })
+            {
+                column.CellTemplate = new DataGridViewLookupComboBoxCell { DataSource = column.DataSource, ValueMember = column.ValueMember, DisplayMember = column.DisplayMember };
+            }
+
+            // Mono's grid goes wrong with its own new row: bound before Load fills the table, it moves to that row
+            // when the rows arrive, adds an empty code and shows no other row; and editing that row fails. Mono's
+            // BindingSource.AddNew stays on the current row: codes are added with the navigator's button, which then
+            // moves to the added row.
+            this.theDataGridView.AllowUserToAddRows = false;
+            this.bindingNavigatorAddNewItem.Click += (sender, e) => this.codesBindingSource.MoveLast();
+
+            // Mono's grid raises no RowValidating, so the check runs when a row is left, and the refused row's
+            // unsaved changes are undone.
+            this.theDataGridView.RowLeave += (sender, e) =>
+            {
+                DataGridViewCellCancelEventArgs args = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
+                this.theDataGridView_RowValidating(sender, args);
+                if (args.Cancel) { ((DataRowView)this.codesBindingSource.Current).Row.RejectChanges(); }
+            };
+
             if (Globalization.IsSwedishUICulture())
             {
                 // In a Swedish UI culture, the combo boxes show the Swedish descriptions but still
@@ -45,6 +67,10 @@ namespace FenviTo.Vardagen
             {
                 try
                 {
+                    // Mono's grid does not commit the cell and row being edited when it loses the focus.
+                    this.theDataGridView.EndEdit();
+                    this.codesBindingSource.EndEdit();
+
                     // This is a separate copy fetched from the database. Parent links are cleared
                     // here and written first, so that the deletions sent later do not fail on rows
                     // that still point at each other.
@@ -375,9 +401,9 @@ namespace FenviTo.Vardagen
         {
             if (e.RowIndex >= 0)
             {
-                // Only the new row may change its category. Existing rows keep theirs, so the
+                // Only a new row, one not stored yet, may change its category. Existing rows keep theirs, so the
                 // parent filter and links stay consistent.
-                this.colCategory.ReadOnly = !this.theDataGridView.Rows[e.RowIndex].IsNewRow; // New row is only cell which should allow for changing value of category
+                this.colCategory.ReadOnly = (((DataRowView)this.theDataGridView.Rows[e.RowIndex].DataBoundItem).Row.RowState & (DataRowState.Detached | DataRowState.Added)) == 0;
             }
         }
 
@@ -387,7 +413,7 @@ namespace FenviTo.Vardagen
                 UIResources.DataTable_UpdateCodesTable_AppendZeroQuery_Caption, MessageBoxButtons.YesNo,
                 MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                foreach (ApplicationDatabaseDataSet.CodesRow codesRow in this.applicationDatabaseDataSet.Codes)
+                foreach (ApplicationDatabaseDataSet.CodesRow codesRow in this.applicationDatabaseDataSet.Codes.Where(row => row.RowState != DataRowState.Deleted))
                 {
                     // Every code is multiplied by ten, for example 12 becomes 120 and 0 stays 0.
                     // The change only reaches the database when the dialog closes with OK.
