@@ -222,9 +222,7 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Référence circulaire d&apos;après la mise à jour de &apos;{0}&apos; ==&gt; &apos;{1}&apos;.
-        ///
-        ///{2}.
+        ///   Looks up a localized string similar to Après l&apos;enregistrement, {0} code(s) formaient une référence circulaire : leur parent a été retiré..
         /// </summary>
         internal static string DataTable_UpdateCodesTable_CircularDependentAfterSave_Text {
             get {
@@ -260,7 +258,9 @@ namespace FenviTo.Vardagen {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Les codes ne peuvent pas se référer à eux même..
+        ///   Looks up a localized string similar to Les codes ne peuvent pas se référer à eux même.
+        ///
+        ///{0}.
         /// </summary>
         internal static string DataTable_UpdateCodesTableSelfReferenceError_Text {
             get {
