@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FenviTo.Vardagen.ApplicationDatabaseDataSetTableAdapters;
@@ -36,7 +37,7 @@ namespace FenviTo.Vardagen
         /// </summary>
         private int? SelectedSubjectID
         {
-            get { return dgvSubjects.CurrentRow == null ? null : (int?)((DataRowViewOrRow)dgvSubjects.CurrentRow.DataBoundItem).ID; }
+            get { return dgvSubjects.CurrentRow == null ? null : (int?)((DataRowView)dgvSubjects.CurrentRow.DataBoundItem)["ID"]; }
         }
 
         private List<DateTime> SelectedDates
@@ -46,11 +47,10 @@ namespace FenviTo.Vardagen
 
         private void LoadSubjects(int? selectID)
         {
-            dgvSubjects.DataSource = new Subjects_Combined_Name_and_GroupTableAdapter().GetData()
-                .Select(row => new DataRowViewOrRow { ID = (int)row["ID"], FullName = row.IsFullNameNull() ? null : row.FullName, GroupName = row.IsGroupNameNull() ? null : row.GroupName }).ToList();
+            dgvSubjects.DataSource = new Subjects_Combined_Name_and_GroupTableAdapter().GetData();
             foreach (DataGridViewRow row in dgvSubjects.Rows)
             {
-                if (((DataRowViewOrRow)row.DataBoundItem).ID == selectID) { dgvSubjects.CurrentCell = row.Cells[0]; }
+                if ((int)((DataRowView)row.DataBoundItem)["ID"] == selectID) { dgvSubjects.CurrentCell = row.Cells[0]; }
             }
             LoadDates(null);
         }
@@ -143,16 +143,6 @@ namespace FenviTo.Vardagen
             int level = ((DetailLevel)cbxDetailLevel.SelectedItem).CurrentDetailLevel;
             ucDayDataTables.DisplayDetailLevel.CurrentDetailLevel = level;
             ucStatistics.DisplayDetailLevel.CurrentDetailLevel = level;
-        }
-
-        /// <summary>
-        /// A row of the subjects list.
-        /// </summary>
-        private class DataRowViewOrRow
-        {
-            public int ID { get; set; }
-            public string FullName { get; set; }
-            public string GroupName { get; set; }
         }
 
         private void InitializeComponent()
