@@ -21,7 +21,7 @@ namespace FenviTo.Vardagen.Tests
         private DataGridView grid;
         private string lastMessage;
 
-        private T Field<T>(string name) { return (T)typeof(FrmEditCodes).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form); }
+        private T Field<T>(string name) { return Controls.Field<T>(form, name); }
 
         private static ApplicationDatabaseDataSet.CodesRow Stored(int id) { return new CodesTableAdapter().GetDataForID(id).FirstOrDefault(); }
 

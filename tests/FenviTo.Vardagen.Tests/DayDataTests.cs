@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FenviTo.Vardagen.ApplicationDatabaseDataSetTableAdapters;
 using Xunit;
+using static FenviTo.Vardagen.Tests.Controls;
 
 namespace FenviTo.Vardagen.Tests
 {
@@ -18,11 +19,6 @@ namespace FenviTo.Vardagen.Tests
             new TestDatabase();
             TableAdapterBase.Scalar("INSERT INTO Subjects ([Given Name], [Family Name], [Date of Birth]) VALUES ('Anna', 'Berg', @p0)", new DateTime(1950, 1, 1));
             subjectID = Convert.ToInt32(TableAdapterBase.Scalar("SELECT MAX(ID) FROM Subjects"));
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         private static void Call(object o, string name)

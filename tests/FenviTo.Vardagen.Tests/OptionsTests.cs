@@ -12,7 +12,7 @@ namespace FenviTo.Vardagen.Tests
         /// </summary>
         private static void EditInGrid(FrmOptions form, string name, object value)
         {
-            PropertyGrid grid = (PropertyGrid)typeof(FrmOptions).GetField("thePropertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            PropertyGrid grid = Controls.Field<PropertyGrid>(form, "thePropertyGrid");
             GridItem root = grid.SelectedGridItem;
             while (root.Parent != null) { root = root.Parent; }
             foreach (GridItem category in root.GridItems)

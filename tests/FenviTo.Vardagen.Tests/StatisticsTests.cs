@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FenviTo.Vardagen.ApplicationDatabaseDataSetTableAdapters;
 using Xunit;
+using static FenviTo.Vardagen.Tests.Controls;
 
 namespace FenviTo.Vardagen.Tests
 {
@@ -47,16 +48,6 @@ namespace FenviTo.Vardagen.Tests
         }
 
         public void Dispose() { form.Close(); form.Dispose(); }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (field != null) { return (T)field.GetValue(owner); }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
 
         /// <summary>Selects the dates in the dates list, as a user does with Ctrl+click.</summary>
         private void SelectDates(params int[] indices)

@@ -9,20 +9,15 @@ namespace FenviTo.Vardagen.Tests
     [Collection("Database")]
     public class SubjectTests
     {
-        private static T Control<T>(FrmSubject form, string name)
-        {
-            return (T)typeof(FrmSubject).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         /// <summary>
         /// Fills in names, a mid-year date of birth and the sex as a user would.
         /// </summary>
         private static void Enter(FrmSubject form, string givenName, string familyName, DateTime dateOfBirth, SexEnumeration sex)
         {
-            Control<TextBox>(form, "txtGivenName").Text = givenName;
-            Control<TextBox>(form, "txtFamilyName").Text = familyName;
-            Control<DateTimePicker>(form, "dtpYOB").Value = dateOfBirth;
-            Control<ComboBox>(form, "cbxSex").SelectedValue = (byte)sex;
+            Controls.Field<TextBox>(form, "txtGivenName").Text = givenName;
+            Controls.Field<TextBox>(form, "txtFamilyName").Text = familyName;
+            Controls.Field<DateTimePicker>(form, "dtpYOB").Value = dateOfBirth;
+            Controls.Field<ComboBox>(form, "cbxSex").SelectedValue = (byte)sex;
         }
 
         private static void Close(FrmSubject form, DialogResult result)
@@ -39,10 +34,10 @@ namespace FenviTo.Vardagen.Tests
             {
                 form.Show();
                 Enter(form, "Anna", "Berg", new DateTime(1984, 6, 15), SexEnumeration.Female);
-                Control<RadioButton>(form, "rbtnNewGroup").Checked = true;
-                Control<TextBox>(form, "txtNewGroupName").Text = "Groupe A";
-                Control<TextBox>(form, "txtNewGroupDescription").Text = "Premier groupe";
-                Control<TextBox>(form, "txtNewGroupLocation").Text = "Lund";
+                Controls.Field<RadioButton>(form, "rbtnNewGroup").Checked = true;
+                Controls.Field<TextBox>(form, "txtNewGroupName").Text = "Groupe A";
+                Controls.Field<TextBox>(form, "txtNewGroupDescription").Text = "Premier groupe";
+                Controls.Field<TextBox>(form, "txtNewGroupLocation").Text = "Lund";
                 Close(form, DialogResult.OK);
 
                 int groupID = new GroupsTableAdapter().GetIdForName("Groupe A").Value;
@@ -70,10 +65,10 @@ namespace FenviTo.Vardagen.Tests
             using (FrmSubject form = new FrmSubject())
             {
                 form.Show();
-                ComboBox groupList = Control<ComboBox>(form, "cbxExistingGroup");
+                ComboBox groupList = Controls.Field<ComboBox>(form, "cbxExistingGroup");
                 Assert.Equal("Alpha", groupList.Text);
                 Enter(form, "Erik", "Dahl", new DateTime(1990, 1, 1), SexEnumeration.Male);
-                Control<RadioButton>(form, "rbtnExistingGroup").Checked = true;
+                Controls.Field<RadioButton>(form, "rbtnExistingGroup").Checked = true;
                 groupList.SelectedIndex = 1;
                 Close(form, DialogResult.OK);
 
@@ -89,8 +84,8 @@ namespace FenviTo.Vardagen.Tests
             {
                 form.Show();
                 Enter(form, "Anna", "Berg", new DateTime(1984, 6, 15), SexEnumeration.Female);
-                Control<RadioButton>(form, "rbtnNewGroup").Checked = true;
-                Control<TextBox>(form, "txtNewGroupName").Text = "Groupe A";
+                Controls.Field<RadioButton>(form, "rbtnNewGroup").Checked = true;
+                Controls.Field<TextBox>(form, "txtNewGroupName").Text = "Groupe A";
                 Close(form, DialogResult.Cancel);
             }
             Assert.Empty(new SubjectsTableAdapter().GetData());
@@ -118,14 +113,14 @@ namespace FenviTo.Vardagen.Tests
                 form.LoadSubjectData(subject.ID);
                 form.Show();
                 Assert.Equal(UIResources.FrmSubject_EditSubject_Title, form.Text);
-                Assert.Equal("Dahl", Control<TextBox>(form, "txtFamilyName").Text);
-                Assert.Equal(1990, Control<DateTimePicker>(form, "dtpYOB").Value.Year);
-                Assert.Equal((byte)SexEnumeration.Male, Control<ComboBox>(form, "cbxSex").SelectedValue);
-                Assert.True(Control<RadioButton>(form, "rbtnExistingGroup").Checked);
-                Assert.Equal(groupID, Control<ComboBox>(form, "cbxExistingGroup").SelectedValue);
+                Assert.Equal("Dahl", Controls.Field<TextBox>(form, "txtFamilyName").Text);
+                Assert.Equal(1990, Controls.Field<DateTimePicker>(form, "dtpYOB").Value.Year);
+                Assert.Equal((byte)SexEnumeration.Male, Controls.Field<ComboBox>(form, "cbxSex").SelectedValue);
+                Assert.True(Controls.Field<RadioButton>(form, "rbtnExistingGroup").Checked);
+                Assert.Equal(groupID, Controls.Field<ComboBox>(form, "cbxExistingGroup").SelectedValue);
 
                 Enter(form, "Erika", "Dahlberg", new DateTime(1991, 3, 3), SexEnumeration.Other);
-                Control<RadioButton>(form, "rbtnNoGroup").Checked = true;
+                Controls.Field<RadioButton>(form, "rbtnNoGroup").Checked = true;
                 Close(form, DialogResult.OK);
             }
 
