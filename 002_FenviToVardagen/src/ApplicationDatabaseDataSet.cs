@@ -736,7 +736,7 @@ namespace FenviTo.Vardagen.ApplicationDatabaseDataSetTableAdapters
         public ApplicationDatabaseDataSet.GroupsDataTable GetData() { return Fill(new ApplicationDatabaseDataSet.GroupsDataTable(), Select + " ORDER BY Name"); }
         public ApplicationDatabaseDataSet.GroupsDataTable GetDataForID(int id) { return Fill(new ApplicationDatabaseDataSet.GroupsDataTable(), Select + " WHERE ID = @p0", id); }
         public int Update(ApplicationDatabaseDataSet.GroupsRow row) { return UpdateRows(row); }
-        public int? GetIdForName(string name) { return ScalarInt("SELECT MIN(ID) FROM Groups WHERE Name = @p0", name); }
+        public int? GetIdForName(string name) { return ScalarInt("SELECT MAX(ID) FROM Groups WHERE Name = @p0", name); }
     }
 
     public class SubjectsTableAdapter : TableAdapterBase

@@ -30,6 +30,9 @@ namespace FenviTo.Vardagen.Tests
         public void NewSubject_WithNewGroup_StoresGroupAndSubject()
         {
             new TestDatabase();
+            // An older group of the same name must not take the subject.
+            GroupsTableAdapter groupsTableAdapter = new GroupsTableAdapter();
+            groupsTableAdapter.Update(groupsTableAdapter.GetData().AddGroupsRow("Groupe A", "Ancien groupe", "Malmö"));
             using (FrmSubject form = new FrmSubject())
             {
                 form.Show();
@@ -40,14 +43,12 @@ namespace FenviTo.Vardagen.Tests
                 Controls.Field<TextBox>(form, "txtNewGroupLocation").Text = "Lund";
                 Close(form, DialogResult.OK);
 
-                int groupID = new GroupsTableAdapter().GetIdForName("Groupe A").Value;
-                ApplicationDatabaseDataSet.GroupsRow group = new GroupsTableAdapter().GetDataForID(groupID)[0];
+                ApplicationDatabaseDataSet.SubjectsRow subject = new SubjectsTableAdapter().GetDataForID(form.SubjectID.Value)[0];
+                ApplicationDatabaseDataSet.GroupsRow group = groupsTableAdapter.GetDataForID(subject.Group_ID)[0];
                 Assert.Equal("Premier groupe", group["Description"]);
                 Assert.Equal("Lund", group["Location"]);
-                ApplicationDatabaseDataSet.SubjectsRow subject = new SubjectsTableAdapter().GetDataForID(form.SubjectID.Value)[0];
                 Assert.Equal(new DateTime(1984, 1, 1), subject.Date_of_Birth);
                 Assert.Equal((byte)SexEnumeration.Female, subject.Sex);
-                Assert.Equal(groupID, subject.Group_ID);
                 ApplicationDatabaseDataSet.Subjects_Combined_Name_and_GroupRow combined = new Subjects_Combined_Name_and_GroupTableAdapter().GetDataForSubjectID(form.SubjectID.Value)[0];
                 Assert.Equal("Anna Berg", combined.FullName);
                 Assert.Equal("Groupe A", combined.GroupName);
