@@ -11,7 +11,9 @@ namespace FenviTo.Vardagen
     /// cell moves to another row and when the grid loses focus), with the row counting as dirty
     /// when one of its cells was edited. Mono also takes the new-entry row away and back whenever it
     /// rebinds (columns added, handle made), raising RowsRemoved while the last entry row briefly
-    /// counts as the new one; that is not passed on, as .NET raises none.
+    /// counts as the new one; that is not passed on, as .NET raises none. Mono parses an edited text with the
+    /// type of the cell's current value (a stored DateTime or int) and keeps the edit open when that fails; as in
+    /// .NET, the cells take the text as typed, and the row check converts or refuses it.
     /// </summary>
     public class RowValidatingDataGridView : DataGridView
     {
@@ -28,6 +30,20 @@ namespace FenviTo.Vardagen
             if (e.RowIndex < Rows.Count || !AllowUserToAddRows)
             {
                 base.OnRowsRemoved(e);
+            }
+        }
+
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            if (monoCellDirtyField != null) { e.Column.CellTemplate = new TextCell(); }
+            base.OnColumnAdded(e);
+        }
+
+        private class TextCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return formattedValue;
             }
         }
 

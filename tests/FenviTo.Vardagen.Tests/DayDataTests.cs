@@ -161,6 +161,22 @@ namespace FenviTo.Vardagen.Tests
         }
 
         [Fact]
+        public void EditedDay_TimeTypedOverAStoredTime_IsStored()
+        {
+            EnterDay(Day);
+            FrmEnterDayData form = new FrmEnterDayData(subjectID, Day);
+            form.Show();
+            DataGridView grid = Grid(Tab(form, "Activities"));
+            Click(grid, 0, 1);
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "1300";
+            Click(grid, 0, 0);
+
+            Assert.True(CloseWithOK(form));
+            Assert.StartsWith("2024-03-05 08:30|3|270 2024-03-05 13:00|5|660 ", Stored(Day));
+        }
+
+        [Fact]
         public void SecondNewEntry_ForTheSameDay_AsksAndReplaces()
         {
             EnterDay(Day);
