@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing.Printing;
@@ -28,6 +29,17 @@ namespace FenviTo.Vardagen
             // moves to the added row.
             this.theDataGridView.AllowUserToAddRows = false;
             this.bindingNavigatorAddNewItem.Click += (sender, e) => this.codesBindingSource.MoveLast();
+            // The list announces an added code again when it is committed (on the next Add, or on leaving its row), and
+            // Mono's grid then adds a row with no code behind it; once the grid has done what it was doing, its rows are
+            // made anew.
+            this.codesBindingSource.ListChanged += (sender, e) =>
+            {
+                if (e.ListChangedType != ListChangedType.ItemAdded) { return; }
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (this.theDataGridView.RowCount > this.codesBindingSource.Count) { this.codesBindingSource.ResetBindings(false); }
+                });
+            };
 
             // Mono's grid raises no RowValidating, so the check runs when a row is left, and the refused row's
             // unsaved changes are undone.

@@ -90,7 +90,7 @@ namespace FenviTo.Vardagen.Tests
         }
 
         [Fact]
-        public void OkStoresDeletedCodeWithItsSubCodesEditedCodeAndNewCode()
+        public void OkStoresDeletedCodeWithItsSubCodesEditedCodeAndNewCodes()
         {
             new TestDatabase();
             SetParents(Breakfast, Meal, Lunch, Breakfast);
@@ -106,6 +106,17 @@ namespace FenviTo.Vardagen.Tests
             Edit(-1, "colDescription", "new place");
             Edit(-1, "colDescriptionSv", "ny plats");
             Edit(-1, "colParent", 547);
+            // A second new code commits the first; every row that the grid then shows is a code and can be entered.
+            Field<ToolStripButton>("bindingNavigatorAddNewItem").PerformClick();
+            Application.DoEvents();
+            Edit(-2, "colCategory", 1);
+            Edit(-2, "colCode", 998);
+            Edit(-2, "colDescription", "new activity");
+            Edit(-2, "colDescriptionSv", "ny aktivitet");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            Application.DoEvents();
+            Assert.Equal(Field<BindingSource>("codesBindingSource").Count, grid.RowCount);
+            for (int i = 0; i < grid.RowCount; i++) { grid.CurrentCell = grid.Rows[i].Cells[0]; }
             Close(DialogResult.OK);
 
             Assert.Contains("meal", lastMessage);
@@ -115,6 +126,7 @@ namespace FenviTo.Vardagen.Tests
             Assert.Equal("snack edited", Stored(Snack).Description);
             ApplicationDatabaseDataSet.CodesRow added = Stored((int)new CodesTableAdapter().GetIDForCode(999, 2));
             Assert.Equal(new object[] { "new place", "ny plats", 547 }, new object[] { added.Description, added.Description_sv, added.Parent_ID });
+            Assert.Equal("new activity", Stored((int)new CodesTableAdapter().GetIDForCode(998, 1)).Description);
         }
 
         [Theory]
