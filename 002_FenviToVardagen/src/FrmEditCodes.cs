@@ -31,15 +31,20 @@ namespace FenviTo.Vardagen
             this.bindingNavigatorAddNewItem.Click += (sender, e) => this.codesBindingSource.MoveLast();
             // The list announces an added code again when it is committed (on the next Add, or on leaving its row), and
             // Mono's grid then adds a row with no code behind it; once the grid has done what it was doing, its rows are
-            // made anew.
+            // made anew. A refused value keeps its edit open, and rebinding under it would refuse it again and move the
+            // edit to another row: then the rows are made anew once that edit ends, and the current cell stays.
+            Action<bool> dropRowsWithoutCode = keepCell =>
+            {
+                if (this.theDataGridView.IsCurrentCellInEditMode || this.theDataGridView.RowCount <= this.codesBindingSource.Count) { return; }
+                int column = this.theDataGridView.CurrentCellAddress.X;
+                this.codesBindingSource.ResetBindings(false);
+                if (keepCell) { this.theDataGridView.CurrentCell = this.theDataGridView.CurrentRow.Cells[column]; }
+            };
             this.codesBindingSource.ListChanged += (sender, e) =>
             {
-                if (e.ListChangedType != ListChangedType.ItemAdded) { return; }
-                this.BeginInvoke((MethodInvoker)delegate
-                {
-                    if (this.theDataGridView.RowCount > this.codesBindingSource.Count) { this.codesBindingSource.ResetBindings(false); }
-                });
+                if (e.ListChangedType == ListChangedType.ItemAdded) { this.BeginInvoke(dropRowsWithoutCode, false); }
             };
+            this.theDataGridView.CellEndEdit += (sender, e) => this.BeginInvoke(dropRowsWithoutCode, true);
 
             // Mono's grid raises no RowValidating, so the check runs when a row is left, and the refused row's
             // unsaved changes are undone.

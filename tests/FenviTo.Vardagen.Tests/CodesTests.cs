@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -127,6 +128,45 @@ namespace FenviTo.Vardagen.Tests
             ApplicationDatabaseDataSet.CodesRow added = Stored((int)new CodesTableAdapter().GetIDForCode(999, 2));
             Assert.Equal(new object[] { "new place", "ny plats", 547 }, new object[] { added.Description, added.Description_sv, added.Parent_ID });
             Assert.Equal("new activity", Stored((int)new CodesTableAdapter().GetIDForCode(998, 1)).Description);
+        }
+
+        [Fact]
+        public void RefusedCodeInANewRowShowsOneMessageAndStaysToBeCorrected()
+        {
+            new TestDatabase();
+            Open();
+            HashSet<Form> boxes = new HashSet<Form>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                // Every message box is answered and counted.
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open.GetType().Name.Contains("MessageBox")).ToArray()) { boxes.Add(box); box.DialogResult = DialogResult.OK; }
+                };
+                timer.Start();
+
+                Field<ToolStripButton>("bindingNavigatorAddNewItem").PerformClick();
+                Edit(-1, "colCategory", 2);
+                grid.CurrentCell = Cell(-1, "colCode");
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "abc";
+                grid.CurrentCell = Cell(-1, "colDescription");
+                Application.DoEvents();
+
+                Assert.Single(boxes);
+                Assert.Equal(new object[] { -1, "abc" }, new object[] { ((DataRowView)grid.CurrentRow.DataBoundItem)["ID"], grid.EditingControl.Text });
+                grid.EditingControl.Text = "903";
+                grid.CurrentCell = Cell(-1, "colDescription");
+                Application.DoEvents();
+                // Once the edit ends, the grid shows one row a code and the current cell stays.
+                Assert.Equal(new object[] { Field<BindingSource>("codesBindingSource").Count, Cell(-1, "colDescription") }, new object[] { grid.RowCount, grid.CurrentCell });
+                Edit(-1, "colDescription", "new place");
+                Edit(-1, "colDescriptionSv", "ny plats");
+                Close(DialogResult.OK);
+            }
+
+            Assert.Single(boxes);
+            Assert.Equal("new place", Stored((int)new CodesTableAdapter().GetIDForCode(903, 2)).Description);
         }
 
         [Theory]
