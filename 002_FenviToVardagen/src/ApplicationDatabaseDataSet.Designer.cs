@@ -15,6 +15,7 @@ namespace FenviTo.Vardagen {
                     using (cm) {
                         cc.Open();
                         global::System.Data.Common.DbTransaction ts = cc.BeginTransaction();
+                        cm.Transaction = ts;
                         try
                         {
                             try

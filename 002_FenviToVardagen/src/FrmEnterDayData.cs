@@ -18,6 +18,13 @@ namespace FenviTo.Vardagen
         {
             InitializeComponent();
 
+            // The combo boxes show the Swedish descriptions in a Swedish UI culture, as in the other constructor.
+            if (Globalization.IsSwedishUICulture())
+            {
+                cbxCategories.DisplayMember = this.applicationDatabaseDataSet.Categories.Description_svColumn.ColumnName;
+                cbxSetCategories.DisplayMember = this.applicationDatabaseDataSet.Set_Categories.Description_svColumn.ColumnName;
+            }
+
             SubjectID = subjectID;
             Date = date.Date;
             dateCalendar.SetDate(Date);

@@ -121,8 +121,9 @@ namespace FenviTo.Vardagen {
         private void btnListCodes_Click(object sender, EventArgs e) {
             // Uses the embedded editor's CategoryID, which the designer sets to 0 until a caller
             // assigns one. The dialog is modal and blocks until closed.
-            FrmEditCodesForCategory frm = new FrmEditCodesForCategory(this.DayDataEditForCategory.CategoryID);
-            frm.ShowDialog();
+            using (FrmEditCodesForCategory frm = new FrmEditCodesForCategory(this.DayDataEditForCategory.CategoryID)) {
+                frm.ShowDialog();
+            }
         }
 
         #endregion

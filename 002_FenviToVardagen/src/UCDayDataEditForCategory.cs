@@ -452,6 +452,9 @@ namespace FenviTo.Vardagen
                         // Any exception, including a row with no code or no time, clears the
                         // description and path instead of blocking the row.
                         CalculateDuration(row);
+                        // The rows that ended at the row's old time end elsewhere now, so every row is
+                        // recalculated, as after a removal.
+                        dgwTimeCodes_RowsRemoved(sender, null);
                         ApplicationDatabaseDataSetTableAdapters.CodesTableAdapter code =
                             new ApplicationDatabaseDataSetTableAdapters.CodesTableAdapter();
                         row.Cells[clmDescription.Index].Value =
@@ -477,15 +480,15 @@ namespace FenviTo.Vardagen
         }
 
         /// <summary>
-        /// A removed row may have been the end point of an earlier row's duration, so every row is
-        /// recalculated.
+        /// A removed row may have been the end point of an earlier row's duration, so every row
+        /// with a time is recalculated.
         /// </summary>
         private void dgwTimeCodes_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // Make sure duration is recalculated correctly after rows are removed.
             foreach (DataGridViewRow row in dgwTimeCodes.Rows)
             {
-                if (!row.IsNewRow)
+                if (!row.IsNewRow && row.Cells[clmTime.Index].Value is DateTime)
                 {
                     CalculateDuration(row);
                 }

@@ -192,7 +192,7 @@ namespace FenviTo.Vardagen
 
             this.SubjectID = SubjectID;
             this.Date = Date;
-            this.DataLoaded = false;
+            this.DataLoaded = true;
         }
 
         /// <summary>

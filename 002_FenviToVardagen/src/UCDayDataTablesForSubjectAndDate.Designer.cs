@@ -144,7 +144,9 @@ namespace FenviTo.Vardagen
 
             while (this.pnlMain.Controls.Count > 0)
             {
+                System.Windows.Forms.Control c = this.pnlMain.Controls[this.pnlMain.Controls.Count - 1];
                 this.pnlMain.Controls.RemoveAt(this.pnlMain.Controls.Count - 1);
+                c.Dispose();
             }
         }
 

@@ -208,6 +208,9 @@ namespace FenviTo.Vardagen
                 try
                 {
                     this.CalculateDuration(row);
+                    // The rows that ended at the row's old time end elsewhere now, so every row is
+                    // recalculated, as after a removal.
+                    this.dgwTimeCodes_RowsRemoved(sender, null);
                     ApplicationDatabaseDataSetTableAdapters.Set_CodesTableAdapter tadSetCodes = new ApplicationDatabaseDataSetTableAdapters.Set_CodesTableAdapter();
                     // Codes are looked up within the current CategoryID.
                     row.Cells[clmDescription.Index].Value = tadSetCodes.GetLocalizedCombinedDescriptions(tadSetCodes.GetCodeIDsForCodeString(row.Cells[clmCodes.Index].Value.ToString(), CategoryID));
@@ -222,11 +225,11 @@ namespace FenviTo.Vardagen
         }
         private void dgwTimeCodes_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            // Removed rows may have ended an earlier row's span, so every remaining row is
-            // recalculated.
+            // Removed rows may have ended an earlier row's span, so every remaining row with a
+            // time is recalculated.
             foreach (DataGridViewRow row in dgwTimeCodes.Rows)
             {
-                if (!row.IsNewRow)
+                if (!row.IsNewRow && row.Cells[clmTime.Index].Value is DateTime)
                 {
                     this.CalculateDuration(row);
                 }
@@ -302,7 +305,7 @@ namespace FenviTo.Vardagen
         }
         /// <summary>
         /// Returns the index of the coded row with the earliest time strictly after the given time,
-        /// or -1 if none exists. The new-entry row and rows without codes are skipped.
+        /// or -1 if none exists. The new-entry row and rows without codes or time are skipped.
         /// </summary>
         private int FindRowAfterTime(DateTime time)
         {
@@ -312,7 +315,7 @@ namespace FenviTo.Vardagen
             {
                 if (dgwTimeCodes.Rows[index].IsNewRow || dgwTimeCodes.Rows[index].Cells[clmCodes.Index].Value == null || String.IsNullOrEmpty(dgwTimeCodes.Rows[index].Cells[clmCodes.Index].Value as String)) continue;
                 DateTime? rowValue = dgwTimeCodes.Rows[index].Cells[clmTime.Index].Value as DateTime?;
-                if (rowValue.HasValue && rowValue.Value.TimeOfDay <= time.TimeOfDay) continue;
+                if (!rowValue.HasValue || rowValue.Value.TimeOfDay <= time.TimeOfDay) continue;
                 // Once a candidate exists, only a row with an earlier time replaces it. On ties,
                 // the lowest index wins because the scan runs backwards.
                 if (found >= 0 && (found < 0 || foundValue.Value.TimeOfDay < rowValue.Value.TimeOfDay)) continue;

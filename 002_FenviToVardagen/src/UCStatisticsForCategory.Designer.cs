@@ -13,6 +13,9 @@ namespace FenviTo.Vardagen {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing && (summaryFont != null)) {
+				summaryFont.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

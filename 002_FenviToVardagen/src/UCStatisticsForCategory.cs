@@ -53,6 +53,11 @@ namespace FenviTo.Vardagen {
 		public readonly DetailLevel DisplayDetailLevel = new DetailLevel(Int32.MaxValue);
 
 		/// <summary>
+		/// The summary row's bold font, made once and disposed with the control.
+		/// </summary>
+		private Font summaryFont;
+
+		/// <summary>
 		/// Displays all data currently loaded (SubjecID, Dates and CategoryID), if any.
 		/// </summary>
 		private void DisplayDetailLevel_CurrentDetailLevelChanged(object sender, DetailLevel.DetailLevelChangedEventArgs e) {
@@ -171,7 +176,7 @@ namespace FenviTo.Vardagen {
 			// because each column's code rows are shares of these same totals.
 			dgwStatisticsForCategory.Rows.Add(new object[] { UIResources.DataGridView_Summary_AllCodes, allOccurences, 100, allTotalTime, 100 });
 			// The summary row is the last one added, so Count - 1 addresses it.
-			dgwStatisticsForCategory.Rows[dgwStatisticsForCategory.Rows.Count-1].DefaultCellStyle.Font = new Font(dgwStatisticsForCategory.DefaultCellStyle.Font, FontStyle.Bold);
+			dgwStatisticsForCategory.Rows[dgwStatisticsForCategory.Rows.Count-1].DefaultCellStyle.Font = summaryFont ?? (summaryFont = new Font(dgwStatisticsForCategory.DefaultCellStyle.Font, FontStyle.Bold));
 		}
 
 		/// <summary>

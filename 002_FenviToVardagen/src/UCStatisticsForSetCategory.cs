@@ -15,6 +15,9 @@ namespace FenviTo.Vardagen{
         public bool DataLoaded { get; private set; }
         public bool IsDateLimited { get; private set; }
 
+        /// <summary>The summary row's bold font, made once and disposed with the control.</summary>
+        private System.Drawing.Font summaryFont;
+
         public UCStatisticsForSetCategory(){
             InitializeComponent();
 
@@ -44,8 +47,6 @@ namespace FenviTo.Vardagen{
             // IsDateLimited tells callers which overload filled the panel.
             IsDateLimited = true;
 
-            DataLoaded = true;
-
             //Get category data
 
             lblCategory.Text = new ApplicationDatabaseDataSetTableAdapters.Set_CategoriesTableAdapter().GetLocalizedDescriptionForID(SetCategoryID);
@@ -74,6 +75,8 @@ namespace FenviTo.Vardagen{
             //Display data
 
             DisplaySetCodeDataEntries(entries);
+
+            DataLoaded = true;
         }
 
         /// <summary>This method is used to load data for an activity from a specific subject and subject group on all possible dates.</summary>
@@ -118,8 +121,8 @@ namespace FenviTo.Vardagen{
 
             DisplaySetCodeDataEntries(entries);
 
-            // This overload marks the data as loaded only after the grid is filled. The
-            // date-limited overload sets the flag before reading.
+            // Like the date-limited overload, this one marks the data as loaded only after the grid
+            // is filled.
             DataLoaded = true;
         }
 
@@ -147,7 +150,7 @@ namespace FenviTo.Vardagen{
 
             dgwStatisticsForSetCategory.Rows.Add(new object[]{ UIResources.DataGridView_Summary_AllCodes, occurenceSum, 100, timeSum, 100, null, null, null, null, null });
             // The row just added is always the last one, so this styles only the summary row.
-            dgwStatisticsForSetCategory.Rows[dgwStatisticsForSetCategory.Rows.Count - 1].DefaultCellStyle.Font = new System.Drawing.Font(dgwStatisticsForSetCategory.DefaultCellStyle.Font, System.Drawing.FontStyle.Bold);
+            dgwStatisticsForSetCategory.Rows[dgwStatisticsForSetCategory.Rows.Count - 1].DefaultCellStyle.Font = summaryFont ?? (summaryFont = new System.Drawing.Font(dgwStatisticsForSetCategory.DefaultCellStyle.Font, System.Drawing.FontStyle.Bold));
         }
 
         /// <summary>This method is used to clear all statistics data and reset user controls.</summary>

@@ -253,7 +253,9 @@ namespace FenviTo.Vardagen
       // Removing from the end keeps the remaining indices valid while the collection shrinks.
       for (int i = this.pnlMain.Controls.Count - 1; i >= 0; i--)
       {
+        Control c = this.pnlMain.Controls[i];
         this.pnlMain.Controls.RemoveAt(i);
+        c.Dispose();
       }
       this.lblSubject.Text = STRING_FOR_NULL_VALUE;
       this.lblGroup.Text = STRING_FOR_NULL_VALUE;

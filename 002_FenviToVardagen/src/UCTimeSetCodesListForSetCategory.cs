@@ -67,7 +67,7 @@ namespace FenviTo.Vardagen
         {
             lblCategory.Text = "";
 
-            applicationDatabaseDataSet._Day_Data_for_Subject__Date_and_Category.Clear();
+            applicationDatabaseDataSet._Set_Day_Data_for_Subject__Date_and_Category.Clear();
             dgwSetDayDataForSetGroup.Rows.Clear();
 
             DataLoaded = false;

@@ -204,10 +204,38 @@ namespace FenviTo.Vardagen.Tests
                 TypeRow(grid, "1100", "7");
                 TypeRow(grid, "915", "5");
                 TypeRow(grid, "9:15", "6");
+                Func<string> entries = () => string.Join(" ", edit.DayDataEditForCategory.GetValidEntryRows()
+                    .Select(r => r.Time.ToString("HH:mm") + "|" + r.Code + "|" + r.Duration));
 
                 // Rows at equal times share the span to the next coded row; the last one runs to midnight.
-                Assert.Equal("08:00|3|75 11:00|7|780 09:15|5|105 09:15|6|105", string.Join(" ", edit.DayDataEditForCategory.GetValidEntryRows()
-                    .Select(r => r.Time.ToString("HH:mm") + "|" + r.Code + "|" + r.Duration)));
+                Assert.Equal("08:00|3|75 11:00|7|780 09:15|5|105 09:15|6|105", entries());
+
+                // The row moves before the rows that ended at it, which then run to midnight.
+                Click(grid, 0, 1);
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "900";
+                Click(grid, 0, 0);
+                Assert.Equal("08:00|3|60 09:00|7|15 09:15|5|885 09:15|6|885", entries());
+            }
+        }
+
+        [Theory]
+        [InlineData("Activities", "3", "5", "7")]
+        [InlineData("Togetherness", "a", "b", "c")]
+        public void RowWithoutTime_IsLeftOutOfTheDurations(string tab, string first, string second, string third)
+        {
+            using (FrmEnterDayData form = NewDay(Day))
+            {
+                Field<ComboBox>(form, "cbxSetCategories").SelectedValue = 1;
+                Call(form, "btnCreateSetCategoryPage_Click");
+                DataGridView grid = Grid(Tab(form, tab));
+                TypeRow(grid, "", first);
+                TypeRow(grid, "0900", second);
+                TypeRow(grid, "1000", third);
+
+                // The user deletes the last row: the row before it runs to midnight again.
+                grid.Rows.RemoveAt(2);
+                Assert.Equal("|" + first + "| 09:00|" + second + "|900", Rows(grid));
             }
         }
 

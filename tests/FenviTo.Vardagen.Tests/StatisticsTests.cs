@@ -130,6 +130,19 @@ namespace FenviTo.Vardagen.Tests
             Assert.Equal(5, Field<DataGridView>(Tables("ucStatistics")[0], "dgwStatisticsForCategory").Rows.Count);
         }
 
+        [Fact]
+        public void Reloading_DisposesTheTablesOfTheLastLoad()
+        {
+            SelectDates(0);
+            Control[] dayTables = Tables("ucDayDataTables");
+            SelectDates(1);
+            Field<ToolStripMenuItem>(form, "mnuStatistics").PerformClick();
+            Control[] statistics = Tables("ucStatistics");
+            SelectDates(0);
+
+            Assert.All(dayTables.Concat(statistics), table => Assert.True(table.IsDisposed));
+        }
+
         [Theory]
         [InlineData("ucDayDataTables", new[] { 0 })]
         [InlineData("ucStatistics", new int[0])]
