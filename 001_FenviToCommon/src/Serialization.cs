@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;                 // For DataContractSerializer
 using System.Runtime.Serialization.Formatters.Soap; // For SoapFormatter
 using System.Runtime.Serialization.Formatters.Binary; // For BinaryFormatter
@@ -79,7 +80,7 @@ namespace FenviTo.Common
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
 		public static T DeserializeFromBinary<T>(string fileName)
 		{
-			using(FileStream fs = new FileStream(fileName, FileMode.Open))
+			using(FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				return DeserializeFromBinary<T>(fs);
 		}
         /// <summary>
@@ -102,11 +103,42 @@ namespace FenviTo.Common
         /// <param name="stream">A stream containing the serialized <typeparam name="T" />.</param>
         /// <returns>The deserialized <typeparam name="T" />.</returns>
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
+        /// <exception cref="SerializationException">The stream holds a type other than <typeparamref name="T"/>, the types
+        /// of its assembly and mscorlib's value types and generic collections.</exception>
 		public static T DeserializeFromBinary<T>(Stream stream)
 		{
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
+			binaryFormatter.Binder = new AllowedTypesBinder(typeof(T));
 			return (T)binaryFormatter.Deserialize(stream);
 		}	
+
+		/// <summary>
+		/// Lets the binary and SOAP formatters create only the requested type, the types of its own assembly
+		/// and, from mscorlib, value types and generic collections; any other type throws a <see cref="SerializationException"/>.
+		/// </summary>
+		private sealed class AllowedTypesBinder : SerializationBinder
+		{
+			private readonly Type requestedType;
+
+			public AllowedTypesBinder(Type requestedType)
+			{
+				this.requestedType = requestedType;
+			}
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName);
+				Assembly mscorlib = typeof(object).Assembly;
+				bool allowed = type != null && (type == requestedType
+					|| (type.Assembly == requestedType.Assembly && type.Assembly != mscorlib)
+					|| (type.Assembly == mscorlib && (type.IsValueType || type.Namespace == "System.Collections.Generic")));
+				if (!allowed)
+				{
+					throw new SerializationException("The type '" + typeName + "' may not be deserialized as " + requestedType + ".");
+				}
+				return type;
+			}
+		}
 		#endregion
 		
 		#region Soap Format Serialization														
@@ -174,7 +206,7 @@ namespace FenviTo.Common
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
 		public static T DeserializeFromSoap<T>(string fileName)
 		{
-			using(FileStream fs = new FileStream(fileName, FileMode.Open))
+			using(FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				return DeserializeFromSoap<T>(fs);
 		}
         /// <summary>
@@ -197,9 +229,12 @@ namespace FenviTo.Common
         /// <param name="stream">A stream containing the serialized <typeparam name="T" />.</param>
         /// <returns>The deserialized <typeparam name="T" />.</returns>
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
+        /// <exception cref="SerializationException">The stream holds a type other than <typeparamref name="T"/>, the types
+        /// of its assembly and mscorlib's value types and generic collections.</exception>
 		public static T DeserializeFromSoap<T>(Stream stream)
 		{
 			SoapFormatter soapFormatter = new SoapFormatter();
+			soapFormatter.Binder = new AllowedTypesBinder(typeof(T));
 			return (T)soapFormatter.Deserialize(stream);
 		}	
 		#endregion
@@ -357,7 +392,7 @@ namespace FenviTo.Common
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
 		public static T DeserializeFromDataContract<T>(string fileName)
 		{
-			using(FileStream fs = new FileStream(fileName, FileMode.Open))
+			using(FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				return DeserializeFromDataContract<T>(fs);
 		}
 		
@@ -371,7 +406,7 @@ namespace FenviTo.Common
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
 		public static T DeserializeFromDataContract<T>(string fileName, IList<Type> additionalSerializationTypes)
 		{
-			using(FileStream fs = new FileStream(fileName, FileMode.Open))
+			using(FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				return DeserializeFromDataContract<T>(fs, additionalSerializationTypes);
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using Xunit;
 
 namespace FenviTo.Common.Tests
@@ -24,6 +25,14 @@ namespace FenviTo.Common.Tests
         {
             var point = new Point(3, 4.25f);
             AssertSamePoint(point, Serialization.DeserializeFromSoap<Point>(Serialization.SerializeToSoap(point)));
+        }
+
+        [Fact]
+        public void BinaryAndSoap_RefuseTypeOutsideRequestedOnes()
+        {
+            var uri = new Uri("http://example.org/");
+            Assert.Throws<SerializationException>(() => Serialization.DeserializeFromBinary<object>(Serialization.SerializeToBinary(uri)));
+            Assert.Throws<SerializationException>(() => Serialization.DeserializeFromSoap<object>(Serialization.SerializeToSoap(uri)));
         }
 
         [Fact]
