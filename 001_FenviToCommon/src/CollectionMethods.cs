@@ -166,13 +166,9 @@ namespace FenviTo.Common
                 return backwardIndex;
             }
 
-            // The minimums are, for some reason (this should be very rare), equal.
-            if (forwardIndex - startIndex >= startIndex - backwardIndex)
-            {
-                return backwardIndex;
-            }
-
-            return forwardIndex;
+            // The minimums are, for some reason (this should be very rare), equal: the first
+            // index is returned, as documented and as the sorted overload does.
+            return backwardIndex;
         }
 
         /// <summary>
@@ -238,25 +234,26 @@ namespace FenviTo.Common
                 throw new ArgumentNullException("collectionEnumerable", "Collections parameter cannot be null.");
             }
 
-            // The enumerator is never disposed here.
-            IEnumerator<ICollection<T>> enumerator = collectionEnumerable.GetEnumerator();
-            if (!enumerator.MoveNext())
+            using (IEnumerator<ICollection<T>> enumerator = collectionEnumerable.GetEnumerator())
             {
-                throw new ArgumentException("Collections parameter must not be empty.", "collectionEnumerable");
-            }
-            // A null collection inside the sequence throws NullReferenceException at this point or
-            // in the loop below.
-            int firstCollectionLength = enumerator.Current.Count;
-
-            while (enumerator.MoveNext())
-            {
-                if (firstCollectionLength != enumerator.Current.Count)
+                if (!enumerator.MoveNext())
                 {
-                    // Returns at the first mismatch without reading the rest of the sequence.
-                    return false;
+                    throw new ArgumentException("Collections parameter must not be empty.", "collectionEnumerable");
                 }
+                // A null collection inside the sequence throws NullReferenceException at this point or
+                // in the loop below.
+                int firstCollectionLength = enumerator.Current.Count;
+
+                while (enumerator.MoveNext())
+                {
+                    if (firstCollectionLength != enumerator.Current.Count)
+                    {
+                        // Returns at the first mismatch without reading the rest of the sequence.
+                        return false;
+                    }
+                }
+                return true;
             }
-            return true;
         }
 
         /// <summary>
@@ -276,13 +273,15 @@ namespace FenviTo.Common
                 throw new ArgumentNullException("list", "List parameter cannot be null.");
             }
             int index;
-            // A null elementsToReplace throws when enumerated. If replacementValue equals an
-            // element being replaced, this loop never ends.
+            // A null elementsToReplace throws when enumerated. An element equal to
+            // replacementValue is skipped: replacing it changes nothing, and IndexOf would keep
+            // finding the written value.
             foreach (T elementToReplace in elementsToReplace)
             {
                 // Each IndexOf rescans the list from the start, so the cost is about the list
                 // length times the number of occurrences.
-                while ((index = list.IndexOf(elementToReplace)) >= 0)
+                while (!EqualityComparer<T>.Default.Equals(elementToReplace, replacementValue)
+                    && (index = list.IndexOf(elementToReplace)) >= 0)
                 {
                     list[index] = replacementValue;
                 }

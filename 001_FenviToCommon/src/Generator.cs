@@ -63,23 +63,24 @@ namespace FenviTo.Common
 				throw new ArgumentNullException("IEnumerable arguments must not be null.");
 			}
 
-			IEnumerator<TFirst> firstEnum = first.GetEnumerator();
-			IEnumerator<TSecond> secondEnum = second.GetEnumerator();
-
-			bool movedFirst = firstEnum.MoveNext();
-			bool movedSecond = secondEnum.MoveNext();
-
-			while (movedFirst && movedSecond)
+			using (IEnumerator<TFirst> firstEnum = first.GetEnumerator())
+			using (IEnumerator<TSecond> secondEnum = second.GetEnumerator())
 			{
-				yield return new GenericPair<TFirst, TSecond>(firstEnum.Current, secondEnum.Current);
-				movedFirst = firstEnum.MoveNext();
-				movedSecond = secondEnum.MoveNext();
-			}
+				bool movedFirst = firstEnum.MoveNext();
+				bool movedSecond = secondEnum.MoveNext();
 
-			// Something went wrong, either of the Enumerables is bigger than the other.
-			if (movedFirst != movedSecond)
-			{
-				throw new ArgumentException("The enumerables enumerator must not enumerate different number of elements.");
+				while (movedFirst && movedSecond)
+				{
+					yield return new GenericPair<TFirst, TSecond>(firstEnum.Current, secondEnum.Current);
+					movedFirst = firstEnum.MoveNext();
+					movedSecond = secondEnum.MoveNext();
+				}
+
+				// Something went wrong, either of the Enumerables is bigger than the other.
+				if (movedFirst != movedSecond)
+				{
+					throw new ArgumentException("The enumerables enumerator must not enumerate different number of elements.");
+				}
 			}
 		}
     }

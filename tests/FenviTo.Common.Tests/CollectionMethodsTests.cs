@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace FenviTo.Common.Tests
@@ -70,6 +71,14 @@ namespace FenviTo.Common.Tests
             var list = new List<int> { 1, 2, 3, 2, 4 };
             Assert.Same(list, list.ReplaceElements(new[] { 2, 4 }, 0));
             Assert.Equal(new[] { 1, 0, 3, 0, 0 }, list);
+        }
+
+        [Fact(Timeout = 5000)]
+        public async Task ReplaceElements_EndsWhenReplacementIsAmongElements()
+        {
+            var list = new List<int> { 1, 2, 3 };
+            await Task.Run(() => list.ReplaceElements(new[] { 1, 2 }, 2));
+            Assert.Equal(new[] { 2, 2, 3 }, list);
         }
 
         [Fact]
