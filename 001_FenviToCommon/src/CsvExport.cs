@@ -290,108 +290,120 @@ namespace FenviTo.Common
         public virtual void Write(TextWriter writer)
         {
             IList<IEnumerator> enumerators = new List<IEnumerator>(FieldLists.Count);
-            foreach (IEnumerable field in FieldLists)
+            try
             {
-                enumerators.Add(field.GetEnumerator());
-            }
-
-            // Every field is advanced once before any output. writtenTotal stays true only if all
-            // fields have a first element; with no fields it starts false, and nothing is written,
-            // not even headers.
-            bool writtenTotal = enumerators.Count > 0;
-            bool writtenSomething = false;
-            foreach (IEnumerator enumerator in enumerators)
-            {
-                bool enumeratorMayContinue = enumerator.MoveNext();
-                writtenTotal &= enumeratorMayContinue;
-                writtenSomething |= enumeratorMayContinue;
-            }
-
-            // Write headers, if any.
-            if (AddHeaderRow)
-            {
-                // Add headers.
-                for (int i = 0; i < enumerators.Count; ++i)
+                foreach (IEnumerable field in FieldLists)
                 {
-                    string header = Headers[i];
-
-                    // Every header needs to be non-null. The default AddField passes a null
-                    // header, which makes this line throw when AddHeaderRow is true.
-                    if (EnquoteCellValues || header.Contains(FieldDelimeter))
-                    {
-                        header = header.EnquoteString(QuoteCharacter, InternalQuotePrefix);
-                    }
-                    writer.Write(header);
-
-                    // Add field/row delimeter.
-                    if (i != enumerators.Count - 1)
-                    {
-                        writer.Write(FieldDelimeter);
-                    }
-                    else
-                    {
-                        writer.Write(RowDelimeter);
-                    }
-                }
-            }
-
-            while (writtenTotal)
-            {
-                for (int i = 0; i < enumerators.Count; ++i)
-                {
-                    // Only Current is read here; an element that is null throws at ToString below.
-                    object value = enumerators[i].Current;
-                    string valueAsString;
-                    // The format is used only when both a format and a provider were given and the
-                    // value implements IFormattable. Otherwise plain ToString is used.
-                    if (!String.IsNullOrEmpty(Formats[i]) && FormatProviders[i] != null &&
-                        value as IFormattable != null)
-                    {
-                        valueAsString = ((IFormattable)value).ToString(Formats[i], FormatProviders[i]);
-                    }
-                    else
-                    {
-                        valueAsString = value.ToString();
-                    }
-
-                    // A value containing the field delimiter is quoted even when EnquoteCellValues
-                    // is false. A value containing a row delimiter or a quote character is not
-                    // quoted in that case.
-                    if (EnquoteCellValues || valueAsString.Contains(FieldDelimeter))
-                    {
-                        valueAsString = valueAsString.EnquoteString(QuoteCharacter, InternalQuotePrefix);
-                    }
-                    writer.Write(valueAsString);
-
-                    // Add field/row delimeter.
-                    if (i != enumerators.Count - 1)
-                    {
-                        writer.Write(FieldDelimeter);
-                    }
-                    else
-                    {
-                        writer.Write(RowDelimeter);
-                    }
+                    enumerators.Add(field.GetEnumerator());
                 }
 
-                // Rows are written until any one field runs out. If the others still had elements,
-                // writtenSomething is true and the throw below fires after the complete rows have
-                // already been written.
-                writtenTotal = true;
-                writtenSomething = false;
+                // Every field is advanced once before any output. writtenTotal stays true only if all
+                // fields have a first element; with no fields it starts false, and nothing is written,
+                // not even headers.
+                bool writtenTotal = enumerators.Count > 0;
+                bool writtenSomething = false;
                 foreach (IEnumerator enumerator in enumerators)
                 {
                     bool enumeratorMayContinue = enumerator.MoveNext();
                     writtenTotal &= enumeratorMayContinue;
                     writtenSomething |= enumeratorMayContinue;
                 }
-            }
 
-            // This is an illegal move. Enumeration sources must not contain varying
-            // number of elements.
-            if (writtenSomething)
+                // Write headers, if any.
+                if (AddHeaderRow)
+                {
+                    // Add headers.
+                    for (int i = 0; i < enumerators.Count; ++i)
+                    {
+                        string header = Headers[i] ?? String.Empty;
+
+                        // The default AddField passes a null header, which is written as an empty
+                        // header cell.
+                        if (EnquoteCellValues || header.Contains(FieldDelimeter))
+                        {
+                            header = header.EnquoteString(QuoteCharacter, InternalQuotePrefix);
+                        }
+                        writer.Write(header);
+
+                        // Add field/row delimeter.
+                        if (i != enumerators.Count - 1)
+                        {
+                            writer.Write(FieldDelimeter);
+                        }
+                        else
+                        {
+                            writer.Write(RowDelimeter);
+                        }
+                    }
+                }
+
+                while (writtenTotal)
+                {
+                    for (int i = 0; i < enumerators.Count; ++i)
+                    {
+                        // Only Current is read here; an element that is null is written as an empty cell.
+                        object value = enumerators[i].Current;
+                        string valueAsString;
+                        // The format is used only when both a format and a provider were given and the
+                        // value implements IFormattable. Otherwise plain ToString is used.
+                        if (!String.IsNullOrEmpty(Formats[i]) && FormatProviders[i] != null &&
+                            value as IFormattable != null)
+                        {
+                            valueAsString = ((IFormattable)value).ToString(Formats[i], FormatProviders[i]);
+                        }
+                        else
+                        {
+                            valueAsString = value == null ? String.Empty : value.ToString();
+                        }
+
+                        // A value containing the field delimiter is quoted even when EnquoteCellValues
+                        // is false. A value containing a row delimiter or a quote character is not
+                        // quoted in that case.
+                        if (EnquoteCellValues || valueAsString.Contains(FieldDelimeter))
+                        {
+                            valueAsString = valueAsString.EnquoteString(QuoteCharacter, InternalQuotePrefix);
+                        }
+                        writer.Write(valueAsString);
+
+                        // Add field/row delimeter.
+                        if (i != enumerators.Count - 1)
+                        {
+                            writer.Write(FieldDelimeter);
+                        }
+                        else
+                        {
+                            writer.Write(RowDelimeter);
+                        }
+                    }
+
+                    // Rows are written until any one field runs out. If the others still had elements,
+                    // writtenSomething is true and the throw below fires after the complete rows have
+                    // already been written.
+                    writtenTotal = true;
+                    writtenSomething = false;
+                    foreach (IEnumerator enumerator in enumerators)
+                    {
+                        bool enumeratorMayContinue = enumerator.MoveNext();
+                        writtenTotal &= enumeratorMayContinue;
+                        writtenSomething |= enumeratorMayContinue;
+                    }
+                }
+
+                // This is an illegal move. Enumeration sources must not contain varying
+                // number of elements.
+                if (writtenSomething)
+                {
+                    throw new InvalidOperationException("The fields do not contain the same number of elements.");
+                }
+            }
+            finally
             {
-                throw new InvalidOperationException("The fields do not contain the same number of elements.");
+                // Enumerators of lazy fields may hold resources, so each is disposed once the
+                // export ends or fails.
+                foreach (IEnumerator enumerator in enumerators)
+                {
+                    (enumerator as IDisposable)?.Dispose();
+                }
             }
         }
     }

@@ -41,6 +41,15 @@ namespace FenviTo.Common.Tests
         }
 
         [Fact]
+        public void Write_GivesEmptyCellsForDefaultHeadersAndNullValues()
+        {
+            var export = new CsvExport { RowDelimeter = "\n", AddHeaderRow = true, EnquoteCellValues = false };
+            export.AddField(new[] { "a", null });
+            export.AddFields(new IEnumerable[] { new[] { 1, 2 } });
+            Assert.Equal(",\na,1\n,2\n", Write(export));
+        }
+
+        [Fact]
         public void Write_AppliesFormatAndProvider()
         {
             var export = new CsvExport { FieldDelimeter = ";", RowDelimeter = "\n", EnquoteCellValues = false };
