@@ -94,10 +94,10 @@ namespace FenviTo.Common
             if (obj != null && GetType().Equals(obj.GetType()))
             {
                 GenericPair<TFirst, TSecond> other = obj as GenericPair<TFirst, TSecond>;
-                // A null First or Second throws NullReferenceException here.
-                if (First.Equals(other.First))
+                // The static object.Equals lets a null First or Second equal only null.
+                if (object.Equals(First, other.First))
                 {
-                    if (Second.Equals(other.Second))
+                    if (object.Equals(Second, other.Second))
                     {
                         return true;
                     }
@@ -113,8 +113,9 @@ namespace FenviTo.Common
         public override int GetHashCode()
         {
             // Shifts by 16 bits, so First fills the upper half. The shift drops First's upper
-            // bits, and the XOR with Second mixes in the low bits. A null item throws.
-            return First.GetHashCode() << (sizeof(int) * 8 / 2) ^ Second.GetHashCode();
+            // bits, and the XOR with Second mixes in the low bits. A null item hashes as 0.
+            return (First == null ? 0 : First.GetHashCode()) << (sizeof(int) * 8 / 2) ^
+                   (Second == null ? 0 : Second.GetHashCode());
         }
 
         #endregion

@@ -109,12 +109,12 @@ namespace FenviTo.Common
             if (obj != null && GetType().Equals(obj.GetType()))
             {
                 GenericTriplet<TFirst, TSecond, TThird> other = obj as GenericTriplet<TFirst, TSecond, TThird>;
-                // A null item throws NullReferenceException, as in GenericPair.
-                if (First.Equals(other.First))
+                // A null item equals only null, as in GenericPair.
+                if (object.Equals(First, other.First))
                 {
-                    if (Second.Equals(other.Second))
+                    if (object.Equals(Second, other.Second))
                     {
-                        if (Third.Equals(other.Third))
+                        if (object.Equals(Third, other.Third))
                         {
                             return true;
                         }
@@ -132,10 +132,10 @@ namespace FenviTo.Common
         public override int GetHashCode()
         {
             // Shifting by 22 and by 11 spreads the three hashes across the 32 bits. Each shift
-            // drops the upper bits of its hash. A null item throws.
-            return First.GetHashCode() << 22 ^
-                   Second.GetHashCode() << 11 ^
-                   Third.GetHashCode();
+            // drops the upper bits of its hash. A null item hashes as 0.
+            return (First == null ? 0 : First.GetHashCode()) << 22 ^
+                   (Second == null ? 0 : Second.GetHashCode()) << 11 ^
+                   (Third == null ? 0 : Third.GetHashCode());
         }
         #endregion
         #region Public members

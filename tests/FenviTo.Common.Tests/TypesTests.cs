@@ -55,6 +55,18 @@ namespace FenviTo.Common.Tests
         }
 
         [Fact]
+        public void GenericPairAndTriplet_EqualAndHashWithNullItems()
+        {
+            var pair = new GenericPair<string, string>();
+            Assert.Equal(pair, new GenericPair<string, string>());
+            Assert.NotEqual(pair, new GenericPair<string, string>(null, "b"));
+            Assert.Equal(pair.GetHashCode(), new GenericPair<string, string>().GetHashCode());
+            var triplet = new GenericTriplet<string, int, string>("a", 1, null);
+            Assert.Equal(triplet, new GenericTriplet<string, int, string>("a", 1, null));
+            Assert.Equal(triplet.GetHashCode(), new GenericTriplet<string, int, string>("a", 1, null).GetHashCode());
+        }
+
+        [Fact]
         public void Point_NotifiesOnlyRealChanges()
         {
             var point = new Point(1, 2);
