@@ -167,6 +167,12 @@ namespace FenviTo.Common
                 throw new ArgumentNullException("valueToEnquote");
             }
             StringBuilder enquotedStrBuilder = new StringBuilder(valueToEnquote);
+            // A prefix other than the quote is itself escaped by doubling it first, so that it
+            // reads back as itself. Example: C:\a becomes "C:\\a" with a backslash prefix.
+            if (internalQuotePrefix != quoteCharacter)
+            {
+                enquotedStrBuilder.Replace(internalQuotePrefix.ToString(), internalQuotePrefix.ToString() + internalQuotePrefix);
+            }
             // The prefix is inserted before every existing quote before the outer quotes are
             // added, so the outer quotes are not doubled. Example: a"b becomes "a""b" with default
             // characters.
@@ -234,8 +240,8 @@ namespace FenviTo.Common
                 // doubled. A lone one throws.
                 if (curChar == internalQuotePrefix)
                 {
-                    // Possible internal quote character detected. Make sure it is valid.
-                    if (valueToDequote[stringIndex + 1] != quoteCharacter)
+                    // Possible internal quote or doubled prefix character detected. Make sure it is valid.
+                    if (valueToDequote[stringIndex + 1] != quoteCharacter && valueToDequote[stringIndex + 1] != internalQuotePrefix)
                     {
                         throw new ArgumentException("Expected character " + quoteCharacter + ", found character " + valueToDequote[stringIndex + 1] + ".", "valueToDequote");
                     }
@@ -246,7 +252,7 @@ namespace FenviTo.Common
                         throw new ArgumentException("Expected character " + quoteCharacter + ", found end of string quote character.");
                     }
 
-                    dequotedString.Append(quoteCharacter);
+                    dequotedString.Append(valueToDequote[stringIndex + 1]);
                     stringIndex += 2;
                 }
                 else

@@ -43,6 +43,7 @@ namespace FenviTo.Common.Tests
         [Theory]
         [InlineData("a\"b\"", '"', '"', "\"a\"\"b\"\"\"")]
         [InlineData("it's", '\'', '\\', "'it\\'s'")]
+        [InlineData("C:\\a\"b", '"', '\\', "\"C:\\\\a\\\"b\"")]
         public void EnquoteAndDequote_AreInverse(string plain, char quote, char prefix, string quoted)
         {
             Assert.Equal(quoted, plain.EnquoteString(quote, prefix));
