@@ -96,7 +96,7 @@ namespace FenviTo.Common
 
                 int size = Marshal.SizeOf(typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc));
                 _handle = Marshal.AllocHGlobal(_count * size);
-                int current = (int)_handle;
+                long current = (long)_handle;
                 foreach (Recipient native in outer)
                 {
                     MapiMailMessage.MAPIHelperInterop.MapiRecipDesc interop = native.GetInteropRepresentation();
@@ -117,7 +117,7 @@ namespace FenviTo.Common
                 {
                     Type elemType = typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc);
                     int size = Marshal.SizeOf(elemType);
-                    int current = (int)_handle;
+                    long current = (long)_handle;
 
                     for (int i = 0; i < _count; i++)
                     {
