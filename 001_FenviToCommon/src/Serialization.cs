@@ -104,7 +104,7 @@ namespace FenviTo.Common
         /// <returns>The deserialized <typeparam name="T" />.</returns>
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
         /// <exception cref="SerializationException">The stream holds a type other than <typeparamref name="T"/>, the types
-        /// of its assembly and mscorlib's value types and generic collections.</exception>
+        /// of its and its type arguments' assemblies and mscorlib's value types and generic collections.</exception>
 		public static T DeserializeFromBinary<T>(Stream stream)
 		{
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
@@ -113,16 +113,19 @@ namespace FenviTo.Common
 		}	
 
 		/// <summary>
-		/// Lets the binary and SOAP formatters create only the requested type, the types of its own assembly
-		/// and, from mscorlib, value types and generic collections; any other type throws a <see cref="SerializationException"/>.
+		/// Lets the binary and SOAP formatters create only the requested type, the types of its own assembly and of
+		/// its type arguments' assemblies and, from mscorlib, value types and generic collections; any other type
+		/// throws a <see cref="SerializationException"/>.
 		/// </summary>
 		private sealed class AllowedTypesBinder : SerializationBinder
 		{
 			private readonly Type requestedType;
+			private readonly ICollection<Assembly> assemblies;
 
 			public AllowedTypesBinder(Type requestedType)
 			{
 				this.requestedType = requestedType;
+				this.assemblies = new[] { requestedType }.Concat(requestedType.GetGenericArguments()).Select(type => type.Assembly).ToList();
 			}
 
 			public override Type BindToType(string assemblyName, string typeName)
@@ -130,7 +133,7 @@ namespace FenviTo.Common
 				Type type = Type.GetType(typeName + ", " + assemblyName);
 				Assembly mscorlib = typeof(object).Assembly;
 				bool allowed = type != null && (type == requestedType
-					|| (type.Assembly == requestedType.Assembly && type.Assembly != mscorlib)
+					|| (assemblies.Contains(type.Assembly) && type.Assembly != mscorlib)
 					|| (type.Assembly == mscorlib && (type.IsValueType || type.Namespace == "System.Collections.Generic")));
 				if (!allowed)
 				{
@@ -230,7 +233,7 @@ namespace FenviTo.Common
         /// <returns>The deserialized <typeparam name="T" />.</returns>
         /// <exception cref="IOException">If the <paramref name="fileName"/> was not found.</exception>
         /// <exception cref="SerializationException">The stream holds a type other than <typeparamref name="T"/>, the types
-        /// of its assembly and mscorlib's value types and generic collections.</exception>
+        /// of its and its type arguments' assemblies and mscorlib's value types and generic collections.</exception>
 		public static T DeserializeFromSoap<T>(Stream stream)
 		{
 			SoapFormatter soapFormatter = new SoapFormatter();
